@@ -87,6 +87,10 @@ namespace UnityEngine {
             return null;
         }
 
+        public T[] GetComponents<T>() where T : class {
+            return comps.OfType<T>().ToArray();
+        }
+
         public static GameObject Find(string name) {
             return Engine.Live().FirstOrDefault(g => g.name == name);
         }
