@@ -91,13 +91,13 @@ public class Aim : MonoBehaviour {
             // ≈ 1.73 and y is 2·sin 30 = 1.
             x = Mathf.Pow(Mathf.Pow(offset, -1) / Mathf.Sin(betaRAD), -1);
             y = Mathf.Pow(Mathf.Pow(offset, -1) / Mathf.Sin(angleRAD), -1);
-            // When facing left, the horizontal offset is mirrored to the player's other side.
-            if (playerCtrl2.facingRight == true) {
-                transform.position = new Vector2(player.position.x + x, player.position.y + y);
-            }
-            else {
-                transform.position = new Vector2(player.position.x - x, player.position.y + y);
-            }
+        }
+        // When facing left, the horizontal offset is mirrored to the player's other side.
+        if (playerCtrl2.facingRight == true) {
+            transform.position = new Vector2(player.position.x + x, player.position.y + y);
+        }
+        else {
+            transform.position = new Vector2(player.position.x - x, player.position.y + y);
         }
     }
 }

@@ -10,9 +10,10 @@ public class fade2black : MonoBehaviour {
     void Update() {
         // Alpha drops by deltaTime over five, so full black fades out in about 5 seconds.
         alphaFadeValue -= Mathf.Clamp01(Time.deltaTime / 5f);
-        // GUI calls draw only during OnGUI, so issuing them from Update may have no visible
-        // effect.
+	}
+
+    void OnGUI() {
         GUI.color = new Color(0f, 0f, 0f, alphaFadeValue);
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blackTexture);
-	}
+    }
 }
