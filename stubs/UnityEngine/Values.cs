@@ -75,5 +75,5 @@ namespace UnityEngine {
         public static float Clamp01(float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
     }
 
-    public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, A, D, N, P, S, W, Y, Mouse0 }
+    public enum KeyCode { Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, A, D, N, P, S, W, Y, Mouse0 }
 }
