@@ -55,7 +55,7 @@ while (!Engine.quit && (line = Console.ReadLine()) != null) {
     }
     Engine.Run(frames);
     Console.WriteLine(Application.loadedLevelName + " t=" + Time.time.ToString("0.00") + " timeScale=" + Time.timeScale
-        + " | " + string.Join(" | ", Engine.labels.Select(l => l.Replace("\n", "; "))));
+        + " | " + string.Join(" | ", Engine.labels.Select(l => l.Replace("\n", "; ")).Concat(Engine.draws.Select(d => "texture " + d.color))));
 }
 
 static void Show(GameObject g) {
@@ -64,8 +64,10 @@ static void Show(GameObject g) {
         return;
     }
     Renderer r = g.renderer;
+    Light l = g.GetComponent<Light>();
     Console.WriteLine(g.name + " position " + g.transform.position + " scale " + g.transform.localScale
-        + (r == null ? "" : " colour " + r.material.color + " visible " + r.enabled));
+        + (r == null ? "" : " colour " + r.material.color + " visible " + r.enabled)
+        + (l == null ? "" : " intensity " + l.intensity.ToString("0.##")));
     foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>()) {
         Console.WriteLine("  " + b.GetType().Name);
         foreach (FieldInfo f in b.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy)) {
