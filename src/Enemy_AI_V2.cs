@@ -112,8 +112,7 @@ public class Enemy_AI_V2 : MonoBehaviour {
 			if(hitpoints <= 0){ // if this damage is more than hitpoints destroy enemy
 				AOE_Damage_On = false;
 				Instantiate(Blood, transform.position, Quaternion.identity);
-				// Removes the first object the Enemy_Wizard tag lookup returns.
-				Destroy(GameObject.FindGameObjectWithTag("Enemy_Wizard"));
+				Destroy(gameObject);
 			}
 		}
 	}
@@ -149,7 +148,7 @@ public class Enemy_AI_V2 : MonoBehaviour {
 			lastHitTime = Time.time;
 		}	if(hitpoints <= 0){ // if hitpoints are 0 or less destroy enemy
 		Instantiate(Blood, transform.position, Quaternion.identity);
-		Destroy(GameObject.FindGameObjectWithTag("Enemy_Wizard"));
+		Destroy(gameObject);
 		}
 	}
 	}

@@ -25,10 +25,10 @@ public class Enemy_SpellSystem_V2 : MonoBehaviour {
 	}
 	
 	void Update () {
-		// Casting continues while totalSec[0] stays below secs2Wait (3). Each cycle counts down 3
-		// scaled seconds, so a wizard in range fires at most once every 3 s.
-		if(totalSec[0] < secs2Wait){ // Total sec array 0 defines tithe value (it counts until limit) 
-			//that is the number we check if limit (secs2Wait) is lower than totalSec[0], if thats the case, 
+		// Casting continues while totalSec[2] stays below secs2Wait (3). Each cycle counts down 3
+		// scaled seconds, so a wizard in range fires once every 3 s, three times at most.
+		if(totalSec[2] < secs2Wait){ // Total sec array 2 defines tithe value (it counts until limit) 
+			//that is the number we check if limit (secs2Wait) is lower than totalSec[2], if thats the case, 
 			// enemy can cats spell
 			
 			if(timer > 0){ //if timer is not 0, then we check the timer by bypassing the delta time (how mutch player moves 1sec in game)

@@ -8,6 +8,7 @@ using UnityEngine;
 	{
 		private void Update()
 		{
+			if (Time.deltaTime == 0) return;
 			++fpsFrames;
 			this.fpsTimeLeft -= Time.deltaTime;
 			// Dividing timeScale by scaled deltaTime gives the real frame rate: timeScale 0.5 with

@@ -73,6 +73,32 @@ public class EnemyTests {
             Assert.Equal(hits == 3, enemy == null);
             Game.Until(() => Game.Find("CircleLeft(Clone)") != null, 200);
         }
+
+        Game.Load("Chapter2");
+        Game.Place(38);
+        Game.Press(15, KeyCode.D);
+        int casts = 0;
+        for (int i = 0; i < 900; i++) {
+            bool shown = Game.Find("CircleLeft(Clone)") != null;
+            Game.Wait(1);
+            if (!shown && Game.Find("CircleLeft(Clone)") != null) casts++;
+        }
+        Assert.Equal(3, casts);
+
+        // A second enemy, killed by the first one's spells at 45 and by the player's AOE at 43.
+        foreach (float x in new[] { 45f, 43f }) {
+            Game.Load("Chapter2");
+            Game.Place(38);
+            Game.Press(15, KeyCode.D);
+            var first = Game.Find("EnemyV2(Clone)");
+            var second = Object.Instantiate(Game.Get<EnemySpawner>("Spawner").enemy1, new Vector3(x, 0.5f), Quaternion.identity);
+            if (x == 43) {
+                Engine.scroll = -1;
+                Game.Press(1, KeyCode.Mouse0);
+            }
+            Assert.True(Game.Until(() => second == null, 720));
+            Assert.True(first != null);
+        }
     }
 
     [Fact]

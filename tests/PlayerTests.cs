@@ -132,11 +132,17 @@ public class PlayerTests {
         Game.Wait(3);
         Assert.Equal(60, health.health);
 
+        Object.Instantiate(Game.Find("CheckPoint"), new Vector3(35, 0.5f), Quaternion.identity);
         Game.Place(25);
         Game.Wait(2);
         Game.Place(29);
         Game.Wait(2);
         Assert.Equal(100, health.health);
         Assert.Equal(25, Game.At("Player").x, 0.01f);
+        Game.Place(35);
+        Game.Wait(2);
+        Game.Place(25);
+        Game.Wait(2);
+        Assert.Equal(35, Game.At("Respawn").x);
     }
 }
