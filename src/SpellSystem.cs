@@ -121,8 +121,7 @@ public class SpellSystem : PlayerControllerScript {
         cooldownOver = true;
     }
     void OnGUI() {
-        Rect testAlanRect = new Rect(Screen.width / 2, Screen.height / 1.5f, 500, 500);
-        GUILayout.BeginArea(testAlanRect);
+        GUILayout.BeginArea(new Rect(Screen.width / 2, Screen.height / 1.5f, 500, 500));
         GUILayout.Label(DisplaySpell);
         GUILayout.EndArea();
     }
