@@ -21,14 +21,14 @@ public class Aim : MonoBehaviour {
     bool aimupkeydown;
     bool aimdownkeydown;
 
-    PlayerControllerScript playerCtrl2;
+    PlayerControllerScript playerCtrl;
     Transform crosshair;
     Transform player;
 
     void Awake() {
         crosshair = GameObject.FindGameObjectWithTag("crosshair").transform;
         player = GameObject.FindGameObjectWithTag("Player").transform;
-        playerCtrl2 = transform.root.GetComponent<PlayerControllerScript>();
+        playerCtrl = transform.root.GetComponent<PlayerControllerScript>();
     }
 
     void Start () {
@@ -93,7 +93,7 @@ public class Aim : MonoBehaviour {
             y = Mathf.Pow(Mathf.Pow(offset, -1) / Mathf.Sin(angleRAD), -1);
         }
         // When facing left, the horizontal offset is mirrored to the player's other side.
-        if (playerCtrl2.facingRight == true) {
+        if (playerCtrl.facingRight == true) {
             transform.position = new Vector2(player.position.x + x, player.position.y + y);
         }
         else {
